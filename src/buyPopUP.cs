@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class buyPopUP : MonoBehaviour
+{
+	public static int BIKECost;
+}
