@@ -157,7 +157,6 @@ public class PlayerSelection_Script : MonoBehaviour
 			animation_name = "dog1";
 			headingText.text = "里奥";
 			speed.text = "Medum";
-			// Only index 0 writes a price, so the text keeps "Free" when cycling to 1 or 2.
 			BIKEPriceDisplayText.text = "Price  :       Free ";
 
 			playButton.SetActive (true);
@@ -167,6 +166,7 @@ public class PlayerSelection_Script : MonoBehaviour
 			animation_name = "dog2";
 			headingText.text = "汤米";
 			speed.text = "Fast";
+			BIKEPriceDisplayText.text = "Price  :       3000 ";
 			playButton.SetActive (true);
 			break;
 
@@ -174,6 +174,7 @@ public class PlayerSelection_Script : MonoBehaviour
 			animation_name = "dog3";
 			headingText.text = "马克斯";
 			speed.text = "Fastest";
+			BIKEPriceDisplayText.text = "Price  :       5000 ";
 			playButton.SetActive (true);
 			break;
 		}
