@@ -33,11 +33,6 @@ public class PlayerSelection_Script : MonoBehaviour
 	{
 		MyCamera.SetActive (true);
 		dogSelection = gameObject;
-		// Index 0 returns before playButton is enabled, so the Play button's state on entry is
-		// left as it was.
-		if (BIKEIndex == 0)
-			return;
-		
 		playButton.SetActive (true);
 		if (BIKEIndex == 0) {
 			BIKEMeshObjs [0].SetActive (true);

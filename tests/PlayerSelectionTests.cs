@@ -37,6 +37,12 @@ public class PlayerSelectionTests
 		screen.gameObject.SetActive (true);
 		Assert.IsTrue (screen.MyCamera.activeSelf && screen.playButton.activeSelf);
 		Assert.AreEqual (new [] { false, false, true }, Shown (screen));
+		PlayerSelection_Script.BIKEIndex = 0;
+		screen.gameObject.SetActive (false);
+		screen.playButton.SetActive (false);
+		screen.gameObject.SetActive (true);
+		Assert.IsTrue (screen.playButton.activeSelf);
+		Assert.AreEqual (new [] { true, false, false }, Shown (screen));
 	}
 
 	[Test]
