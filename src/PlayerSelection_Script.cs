@@ -225,8 +225,8 @@ public class PlayerSelection_Script : MonoBehaviour
 
 	void OnDisable ()
 	{
-		// The camera is switched on again here, so the "Back" button's MyCamera.SetActive(false)
-		// is followed by this when the object deactivates.
+		// The camera is switched on again here; the "Back" button deactivates this object first,
+		// so its MyCamera.SetActive(false) comes after this and the camera stays off.
 		MyCamera.SetActive (true);
 		BIKEMeshObjs [0].SetActive (false);
 		BIKEMeshObjs [1].SetActive (false);
